@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 
 namespace XsdCleaner
@@ -20,10 +21,10 @@ namespace XsdCleaner
 				// namespace without a registered prefix, so an unprefixed XPath would find
 				// nothing.
 				nsmgr.AddNamespace("x", "urn:schemas-microsoft-com:xml-msdatasource");
-				foreach (XmlNode node in xDoc.DocumentElement.SelectNodes("//x:Connection", nsmgr))
+				foreach (XmlNode node in xDoc.DocumentElement.SelectNodes("//x:Connection", nsmgr).Cast<XmlNode>().ToList())
 				{
-					// SelectNodes returns a snapshot list, so removing nodes while iterating does
-					// not skip matches.
+					// SelectNodes reads its matches lazily, so they are copied first: removing nodes
+					// while iterating could skip matches.
 					node.ParentNode.RemoveChild(node);
 				}
 				xDoc.Save(outfile);
